@@ -120,6 +120,16 @@ public class Adunion4UnityTests
     }
 
     [Fact]
+    public void CheckSubscriptionHandsOnItsCallback()
+    {
+        string gotSku = null;
+        PaymentJoy.AnswerPaid = true;
+        mAds.CheckSubscription("com.zalnoro.sniper3d.monthlysubscription5", (name, time) => gotSku = name);
+        mAds.Pay("com.zalnoro.sniper3d.monthlysubscription5");
+        Assert.Equal("com.zalnoro.sniper3d.monthlysubscription5", gotSku);
+    }
+
+    [Fact]
     public void PriceOfKnownSkuAndNoneForUnknown()
     {
         Assert.Equal("$10.99", mAds.GetPrice("com.zalnoro.sniper3d.midgamepack"));
