@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using com.joymeng.PaymentSdkV2;
 using com.lt.simpleimage;
-using UnityEngine;
 using Xunit;
 using AdSdk = com.ltad.core.Adunion4Unity;
 
